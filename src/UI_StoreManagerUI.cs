@@ -158,6 +158,8 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
         // OnDisable to stop handlers running on a disabled store.
         Advertising.RewardedAdCompleted += RewardedAdCompletedHandler;
         Advertising.RewardedAdSkipped += RewardedAdSkippedHadnler;
+        InAppPurchasing.PurchaseCompleted += PurchaseCompletedHandler;
+        InAppPurchasing.PurchaseFailed += PurchaseFailedHandler;
     }
 
     // Unsubscribe from events
@@ -165,6 +167,8 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
     {
         Advertising.RewardedAdCompleted -= RewardedAdCompletedHandler;
         Advertising.RewardedAdSkipped -= RewardedAdSkippedHadnler;
+        InAppPurchasing.PurchaseCompleted -= PurchaseCompletedHandler;
+        InAppPurchasing.PurchaseFailed -= PurchaseFailedHandler;
     }
 
     // Purchase button callbacks

@@ -1,0 +1,3 @@
+public class UI_GameSettingUI : Cyvotor_ComponentSingletonObject<UI_GameSettingUI>
+{
+}

@@ -1,0 +1,3 @@
+public class UI_GameUI : Cyvotor_ComponentSingletonObject<UI_GameUI>
+{
+}

@@ -1,0 +1,3 @@
+public class UI_Game_BattleCompleteUI : Cyvotor_ComponentSingletonObject<UI_Game_BattleCompleteUI>
+{
+}
