@@ -40,6 +40,7 @@ namespace UnityEngine
             return copy;
         }
 
+        // The copies are made inactive, so that nothing wakes before its references are pointed.
         static GameObject Copy(GameObject original, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(original.name) { activeSelf = false };
