@@ -101,14 +101,14 @@ public class UI_LevelLoseUI : Cyvotor_ComponentSingletonObject<UI_LevelLoseUI>
     {
         // Only completed ads call GetReward, and only while this component is enabled.
         Advertising.RewardedAdCompleted += RewardedAdCompletedHandler;
-        Advertising.RewardedAdSkipped += RewardedAdSkippedHadnler;
+        Advertising.RewardedAdSkipped += RewardedAdSkippedHandler;
     }
 
     // Unsubscribe to events
     void OnDisable()
     {
         Advertising.RewardedAdCompleted -= RewardedAdCompletedHandler;
-        Advertising.RewardedAdSkipped -= RewardedAdSkippedHadnler;
+        Advertising.RewardedAdSkipped -= RewardedAdSkippedHandler;
     }
 
     void RewardedAdCompletedHandler(RewardedAdNetwork network, AdLocation location)
@@ -116,7 +116,7 @@ public class UI_LevelLoseUI : Cyvotor_ComponentSingletonObject<UI_LevelLoseUI>
         GetReward();
     }
 
-    void RewardedAdSkippedHadnler(RewardedAdNetwork network, AdLocation location)
+    void RewardedAdSkippedHandler(RewardedAdNetwork network, AdLocation location)
     {
 
     }

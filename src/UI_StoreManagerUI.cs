@@ -157,7 +157,7 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
         // Advertising events are static, so each subscription is paired with a removal in
         // OnDisable to stop handlers running on a disabled store.
         Advertising.RewardedAdCompleted += RewardedAdCompletedHandler;
-        Advertising.RewardedAdSkipped += RewardedAdSkippedHadnler;
+        Advertising.RewardedAdSkipped += RewardedAdSkippedHandler;
         InAppPurchasing.PurchaseCompleted += PurchaseCompletedHandler;
         InAppPurchasing.PurchaseFailed += PurchaseFailedHandler;
     }
@@ -166,7 +166,7 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
     private void OnDisable()
     {
         Advertising.RewardedAdCompleted -= RewardedAdCompletedHandler;
-        Advertising.RewardedAdSkipped -= RewardedAdSkippedHadnler;
+        Advertising.RewardedAdSkipped -= RewardedAdSkippedHandler;
         InAppPurchasing.PurchaseCompleted -= PurchaseCompletedHandler;
         InAppPurchasing.PurchaseFailed -= PurchaseFailedHandler;
     }
@@ -184,7 +184,7 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
         Jun_ComponentSingletonObject<UI_TipsUI>.instance.Show("The Reward was success credited!");
     }
 
-    void RewardedAdSkippedHadnler(RewardedAdNetwork network, AdLocation location)
+    void RewardedAdSkippedHandler(RewardedAdNetwork network, AdLocation location)
     {
         // No reward for skipping video ad.
     }
@@ -229,7 +229,7 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
             zone = null;
 
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhandler;
+        options.resultCallback = AdCallbackHandler;
 
         // If no ad is ready, nothing is shown and no callback runs, so no coins are granted.
         if (Advertisement.IsReady(zone)) {
@@ -238,7 +238,7 @@ public class UI_StoreManagerUI : Jun_ComponentSingletonObject<UI_StoreManagerUI>
     }
 
 
-    void AdCallbackhandler(ShowResult result) {
+    void AdCallbackHandler(ShowResult result) {
         switch (result) {
             // Only a finished ad pays the 500 coins, matching the Easy Mobile reward.
             case ShowResult.Finished:
