@@ -177,8 +177,7 @@ public class UI_HuntUI : Cyvotor_ComponentSingletonObject<UI_HuntUI>
 
     private void LevelOnClick(GameObject go)
     {
-        UI_Hunt_LevelUI levelUI = go.GetComponent<UI_Hunt_LevelUI>();
-        currentLevel = levelUI.level;
+        currentLevel = go.GetComponent<UI_Hunt_LevelUI>().level;
         // 显示关卡 level 的详细信息
         ShowLevelInfo();
     }
